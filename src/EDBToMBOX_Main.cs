@@ -24,14 +24,14 @@ namespace PrinoVex.Recovery.Edb
         public FileStream m_fileStream;
         public ManualResetEvent m_objDonEvent;
 
-        public AdvScanThreadParam(long p_lngStartOffset, long p_lngEndOffset, FileStream p_memStream, 
+        public AdvScanThreadParam(long p_lngStartOffset, long p_lngEndOffset, FileStream p_fileStream, 
             ManualResetEvent p_objDoneEvent)
         {
             m_lngStartOffset = p_lngStartOffset;
             m_lngEndOffset = p_lngEndOffset;
             // The stream is stored as given, not copied, so threads sharing one FileStream share
             // its position.
-            m_fileStream = p_memStream;
+            m_fileStream = p_fileStream;
             m_objDonEvent = p_objDoneEvent;
         }
 
