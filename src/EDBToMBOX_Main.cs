@@ -83,9 +83,9 @@ namespace PrinoVex.Recovery.Edb
         internal uint m_uintErrorCode;
         internal string m_strErrorMsg;
 
-        public EdbException(uint p_intErrorCode, string p_strErrorMsg) : base(p_strErrorMsg)
+        public EdbException(uint p_uintErrorCode, string p_strErrorMsg) : base(p_strErrorMsg)
         {
-            m_uintErrorCode = p_intErrorCode;
+            m_uintErrorCode = p_uintErrorCode;
             m_strErrorMsg = p_strErrorMsg;
         }
     }
